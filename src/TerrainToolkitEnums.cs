@@ -1,0 +1,9 @@
+/*
+ * An empty serializable component class with no fields or behaviour.
+ */
+using UnityEngine;
+
+[System.Serializable]
+public class TerrainToolkitEnums : MonoBehaviour
+{
+}

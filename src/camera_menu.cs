@@ -1,0 +1,9 @@
+using UnityEngine;
+
+[System.Serializable]
+public class camera_menu : MonoBehaviour {
+
+    public void Main () {
+
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+[System.Serializable]
+public class controller : MonoBehaviour {
+
+    public void Main () {
+
+	}
+}

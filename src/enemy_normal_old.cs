@@ -1,0 +1,9 @@
+using UnityEngine;
+
+[System.Serializable]
+public class enemy_normal_old : MonoBehaviour  {
+
+    public void Main () {
+
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class hero_ball : MonoBehaviour {
+
+    public void Main () {
+	}
+}

@@ -1,0 +1,35 @@
+/*
+ * Spawns the api_object prefab once, after a 0.1 second wait, but only if no live KongregateAPI
+ * has already set the shared api_active flag.
+ */
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class kongregateAPI_controller : MonoBehaviour
+{
+
+    static kongregateAPI_controller(){
+	api_active = false;
+    }
+
+    public static bool api_active;
+    public GameObject api_object;
+
+    public void Update()
+    {
+    }
+
+    public IEnumerator Main()
+    {
+        yield return new WaitForSeconds(0.1f);
+        // The wait gives any existing KongregateAPI an Update call in which to set the flag first.
+        if (!api_active)
+		{
+            Vector3 position_01 = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+            Instantiate((Object) api_object, position_01, Quaternion.identity);
+        }
+        
+
+    }
+}

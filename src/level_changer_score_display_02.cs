@@ -1,0 +1,13 @@
+using UnityEngine;
+
+[System.Serializable]
+public class level_changer_score_display_02 : MonoBehaviour
+{
+
+
+    // Use this for initialization
+    void Main()
+    {
+
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+[System.Serializable]
+public class player_bob : MonoBehaviour {
+
+    // Use this for initialization
+    public void Main () {
+	}
+}

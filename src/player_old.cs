@@ -1,0 +1,13 @@
+using UnityEngine;
+
+[System.Serializable]
+public class player_old : MonoBehaviour
+{
+   
+
+    // Use this for initialization
+    void Main()
+    {
+	
+    }
+}
