@@ -38,6 +38,4 @@ static class Game
         Program.Commands(new StringReader(commands));
         return output.ToString().Substring(start);
     }
-
-    public static GameObject Find(string name) => GameObject.Find(name);
 }
