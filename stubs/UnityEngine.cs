@@ -344,7 +344,7 @@ namespace UnityEngine
         static Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         static List<string> screen = new List<string>();
         static GameObject hovered;
-        static string shown, last;
+        static string shown = "", last;
         static int lastFrame;
 
         // Each line starts with the game time; a line repeated frame after frame prints once.
