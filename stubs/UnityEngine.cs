@@ -402,7 +402,8 @@ namespace UnityEngine
             screen.Clear();
             foreach (var c in Live<MonoBehaviour>()) Call(c, "OnGUI");
             pressed = typed = null;
-            if (string.Join(" | ", screen) != shown) Print("screen: " + (shown = string.Join(" | ", screen)));
+            var drawn = string.Join(" | ", screen);
+            if (drawn != shown) Print("screen: " + (shown = drawn));
             foreach (var o in doomed.Where(o => o).ToList())
             {
                 if (o is Component c) { c.destroyed = true; c.gameObject.components.Remove(c); continue; }
