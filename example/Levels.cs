@@ -85,6 +85,7 @@ static class Levels
 
         var types = new[] { "ration", "oxygen" };
         var items = types.Select(type => Thing<pickup>(type, 0, 0, 0, type + ": pick it up")).ToArray();
+        var prefabs = items.Select(item => Engine.Prefab(item.gameObject)).ToArray();
         var broken = Engine.Prefab(Obj("dispenser_broken", 0, 0, 0, look: "dispenser_broken"));
         for (int i = 0; i < 2; i++)
         {
@@ -93,8 +94,8 @@ static class Levels
             d.type = types[i];
             d.button_01 = Thing<button_once>(types[i] + "_button", 20, -4, 1 + 3 * i, types[i] + ": dispense one");
             d.instantiate_target = Obj(types[i] + "_target", 20, -10, 1 + 3 * i).transform;
-            d.ration = Engine.Prefab(items[0].gameObject);
-            d.oxygen = Engine.Prefab(items[1].gameObject);
+            d.ration = prefabs[0];
+            d.oxygen = prefabs[1];
             d.dispenser_broken = broken;
         }
 

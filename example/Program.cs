@@ -27,7 +27,8 @@ public static class Program
             if (line == "" || line.StartsWith("#")) continue;
             try
             {
-                if (!Command(line.Split(' ', 2)[0], line.Contains(' ') ? line.Split(' ', 2)[1] : "")) Engine.Print("unknown command: " + line, true);
+                var words = line.Split(' ', 2);
+                if (!Command(words[0], words.Length > 1 ? words[1] : "")) Engine.Print("unknown command: " + line, true);
             }
             catch (Exception)
             {
