@@ -42,7 +42,7 @@ public class cat_dead : MonoBehaviour
 
     public virtual void action()
     {
-        audio.PlayOneShot(pickup_sound);
+        AudioSource.PlayClipAtPoint(pickup_sound, transform.position);
         text.activated = false;
         // Destroying the object right after the increment means each dead cat yields exactly one
         // ration.

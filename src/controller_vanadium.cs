@@ -24,8 +24,9 @@ public class controller_vanadium : MonoBehaviour
     {
         if (recently_switched_cursor)
             yield break;
-        // cursor_locked tracks the lock this script set, so only the toggles made here count, not
-        // the two calls in Main.
+        // cursor_locked is taken from the lock itself, so the locks set in Main and by a click count
+        // too, and the first press frees the cursor.
+        cursor_locked = Screen.lockCursor;
         if (cursor_locked)
         {
             recently_switched_cursor = true;

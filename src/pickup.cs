@@ -49,7 +49,7 @@ public class pickup : MonoBehaviour {
 		var true_bool = true;
 		
 		if (sound_source.music_on == true_bool)
-			audio.PlayOneShot(pickup_sound);
+			AudioSource.PlayClipAtPoint(pickup_sound, transform.position);
 		
 		text.activated = false;
 	

@@ -30,6 +30,8 @@ public class torpedo_enemy_homing_to_target : MonoBehaviour
 
     IEnumerator self_destruct()
     {
+        if (!renderer.enabled)
+            yield break;
         Instantiate(explosion, transform.position,transform.rotation);
         renderer.enabled=false;
         yield return new WaitForSeconds(1.0f);

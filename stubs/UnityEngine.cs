@@ -206,6 +206,8 @@ namespace UnityEngine
         }
 
         public void PlayOneShot(AudioClip sound) => Engine.Print("sound " + sound.name);
+
+        public static void PlayClipAtPoint(AudioClip sound, Vector3 position) => Engine.Print("sound " + sound.name);
     }
 
     public class WaitForSeconds

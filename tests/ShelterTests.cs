@@ -266,8 +266,8 @@ public class ShelterTests
         Assert.Contains("0.50 cursor locked", output);
         Assert.Contains("0.60 cursor locked", output);
         output = Game.Then("press Escape\nwait 0.02\nrelease Escape\nwait 0.4\npress Escape\nwait 0.02\nrelease Escape");
-        Assert.Contains("1.00 cursor locked", output);
-        Assert.Contains("1.42 cursor freed", output);
+        Assert.Contains("1.00 cursor freed", output);
+        Assert.Contains("1.42 cursor locked", output);
         Game.Then("click");
         Assert.True(Screen.lockCursor);
     }
