@@ -15,14 +15,12 @@ public class door : MonoBehaviour {
 	// Update is called once per frame
 	public void Update () {
 		
-		var true_bool = true;
-		
-		if (button_01.activated == true_bool) {
+		if (button_01.activated) {
 		
 			StartCoroutine(open_door());
 		}
 	
-		if (button_02.activated == true_bool) {
+		if (button_02.activated) {
 		
 			StartCoroutine(open_door());
 		}
@@ -30,9 +28,7 @@ public class door : MonoBehaviour {
 	
 	public virtual IEnumerator open_door() {
 	
-		var true_bool = true;
-		
-		if (door_activated == true_bool)
+		if (door_activated)
 		
 			yield break;
 	

@@ -26,9 +26,7 @@ public class pickup : MonoBehaviour {
 	
 	public void OnMouseOver() {
 		
-		var true_bool = true;
-		
-		if (activated == true_bool)
+		if (activated)
 			return;
 		
 		border.renderer.enabled = true;
@@ -46,9 +44,7 @@ public class pickup : MonoBehaviour {
 	
 	public virtual void action() {
 	
-		var true_bool = true;
-		
-		if (sound_source.music_on == true_bool)
+		if (sound_source.music_on)
 			AudioSource.PlayClipAtPoint(pickup_sound, transform.position);
 		
 		text.activated = false;

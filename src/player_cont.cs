@@ -61,11 +61,9 @@ public class player_cont : MonoBehaviour {
 	
 	public virtual IEnumerator text_changer() {
 	
-		var true_bool = true;
-	
 		if (day == 1) {
 			
-			if (credits_shown != true_bool) {
+			if (!credits_shown) {
 			
 				text_display = "a 48h-game by Sam Rivers";
 				
@@ -74,7 +72,7 @@ public class player_cont : MonoBehaviour {
 				credits_shown = true;
 			}
 			
-			else if (instructions_shown_01 != true_bool) {
+			else if (!instructions_shown_01) {
 			
 				text_display = 
 					"survival-checklist: \n" +
@@ -93,7 +91,7 @@ public class player_cont : MonoBehaviour {
 	
 		else if (day == 2) {
 			
-			if (instructions_shown_02 != true_bool) {
+			if (!instructions_shown_02) {
 			
 				text_display = 
 					"feline research-manual: \n" +
@@ -113,8 +111,6 @@ public class player_cont : MonoBehaviour {
 	
 	
 	public void OnGUI() {
-	
-		var true_bool = true;
 	
 		GUI.skin = my_skin;
 
@@ -149,7 +145,7 @@ public class player_cont : MonoBehaviour {
 		
 		else if (state == "in_game_beginning") {
 			
-			if (Application.isLoadingLevel == true_bool)
+			if (Application.isLoadingLevel)
 				loading_display();
 			
 			GUI.Label(rect_adapt(170, 648, 683, 100), text_display);
@@ -229,9 +225,7 @@ public class player_cont : MonoBehaviour {
 	
 	public virtual IEnumerator reset_player() {
 		
-		var true_bool = true;
-		
-		if (player_set == true_bool)
+		if (player_set)
 			yield break;
 		
 		player_set = true;

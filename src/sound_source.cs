@@ -27,15 +27,13 @@ public class sound_source : MonoBehaviour {
 	
 	public void Update() {
 		
-		var true_bool = true;
-		
 		if (sound_active == 1) 
 			start_audio();
 		
 		if (Input.GetKey(KeyCode.M))
 			StartCoroutine(switch_music_off());
 		
-		if (music_on == true_bool) { 
+		if (music_on) { 
 			
 			audio.volume = 1.0f;
 		}
@@ -48,12 +46,10 @@ public class sound_source : MonoBehaviour {
 	
 	public virtual IEnumerator switch_music_off() {
 		
-		var true_bool = true;
-		
-		if (recently_switched_sound_modes == true_bool) 
+		if (recently_switched_sound_modes) 
 			yield break;
 		
-		else if (music_on == true_bool) {
+		else if (music_on) {
 			
 			recently_switched_sound_modes = true;
 			
@@ -76,9 +72,7 @@ public class sound_source : MonoBehaviour {
 	
 	public virtual void start_audio() {
 	
-		var true_bool = true;
-		
-		if (audio_started == true_bool)
+		if (audio_started)
 			return;
 		
 		else if (audio_started == false) {

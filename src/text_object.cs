@@ -27,8 +27,6 @@ public class text_object : MonoBehaviour {
 	// Update is called once per frame
 	public void Update () {
 		
-		var true_bool = true;
-		
 		if (type == "normal") {
 		
 		}
@@ -49,7 +47,7 @@ public class text_object : MonoBehaviour {
 				self.text = "rations: " + player_cont.rations + " days";	
 		}
 		
-		if (activated == true_bool)
+		if (activated)
 			renderer.enabled = true;
 		else if (activated == false)
 			renderer.enabled = false;

@@ -8,9 +8,7 @@ public class wheel : MonoBehaviour {
 	// Update is called once per frame
 	public void Update () {
 	
-		var true_bool = true;
-	
-		if (activated == true_bool) {
+		if (activated) {
 		
 			activated = false;
 		
