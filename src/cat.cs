@@ -118,8 +118,8 @@ public class cat : MonoBehaviour
     {
         // Puts the dead cat at the same position and rotation, then removes this object, so its
         // Update and coroutines stop with it.
-        Instantiate((Object) dead_cat, transform.position, transform.rotation);
-        Destroy((Object) gameObject);
+        Instantiate(dead_cat, transform.position, transform.rotation);
+        Destroy(gameObject);
 
     }
 }

@@ -47,7 +47,7 @@ public class cat_dead : MonoBehaviour
         // Destroying the object right after the increment means each dead cat yields exactly one
         // ration.
         player_cont.rations += 1;
-        Destroy((Object) gameObject);
+        Destroy(gameObject);
 
     }
 }

@@ -48,7 +48,7 @@ public class dispenser : MonoBehaviour
             audio.PlayOneShot(dispense_sound);
         if (type == "ration")
         {
-            GameObject new_object_01 = (GameObject) Instantiate((Object) ration, instantiate_target.transform.position, instantiate_target.transform.rotation);
+            GameObject new_object_01 = (GameObject) Instantiate(ration, instantiate_target.transform.position, instantiate_target.transform.rotation);
             // Spawned items take the target's orientation and then turn (0, 270, -90) relative to
             // it.
             new_object_01.transform.Rotate(new Vector3(0,270,-90));
@@ -56,7 +56,7 @@ public class dispenser : MonoBehaviour
         else
             if (type == "oxygen")
             {
-                GameObject new_object_02 = (GameObject) Instantiate((Object) oxygen, instantiate_target.transform.position, instantiate_target.transform.rotation);
+                GameObject new_object_02 = (GameObject) Instantiate(oxygen, instantiate_target.transform.position, instantiate_target.transform.rotation);
                 new_object_02.transform.Rotate(new Vector3(0,270,-90));
             }
         yield return new WaitForSeconds(3f);
@@ -67,8 +67,8 @@ public class dispenser : MonoBehaviour
     {
         // The broken version takes this dispenser's position and rotation before the original is
         // destroyed.
-        Instantiate((Object) dispenser_broken, transform.position, transform.rotation);
-        Destroy((Object) gameObject);
+        Instantiate(dispenser_broken, transform.position, transform.rotation);
+        Destroy(gameObject);
 
     }
 

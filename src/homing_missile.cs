@@ -19,7 +19,6 @@ public class homing_missile : MonoBehaviour
             RaycastHit hit;
             if (Physics.Raycast(ray,out hit))
             {
-                Vector3 point = hit.point;
                 print("HIT SOMETHING");
                 target = hit.transform;
             }

@@ -26,8 +26,7 @@ public class kongregateAPI_controller : MonoBehaviour
         // The wait gives any existing KongregateAPI an Update call in which to set the flag first.
         if (!api_active)
 		{
-            Vector3 position_01 = new Vector3(transform.position.x, transform.position.y, transform.position.z);
-            Instantiate((Object) api_object, position_01, Quaternion.identity);
+            Instantiate(api_object, transform.position, Quaternion.identity);
         }
         
 

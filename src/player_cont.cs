@@ -125,9 +125,7 @@ public class player_cont : MonoBehaviour {
 		
 		else if (state == "reset_player") {
 		
-			var state_check = new int();
-			
-			state_check = check_player();
+			int state_check = check_player();
 
 			if (state_check == 1) 
 				die();

@@ -16,7 +16,7 @@ public class sound_source_manager : MonoBehaviour {
 		
 		if (sound_active == 0) {
 		
-			Instantiate(sound_source, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
+			Instantiate(sound_source, transform.position, Quaternion.identity);
 		
 		}
 	

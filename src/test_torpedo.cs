@@ -28,8 +28,7 @@ public class test_torpedo : MonoBehaviour
     void OnTriggerEnter(Collider other)
     {
         Destroy(gameObject);
-        Transform clone = null;
-        clone = (Transform)Instantiate(explosion, transform.position, transform.rotation);
+        Instantiate(explosion, transform.position, transform.rotation);
     }
 
 }
