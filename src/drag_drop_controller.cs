@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class drag_drop_controller : MonoBehaviour {
 
-     Transform @object;
+     Transform dragged;
      Vector3 offSet;
 
      public void Update () {
@@ -11,19 +11,19 @@ public class drag_drop_controller : MonoBehaviour {
 
          if (Input.GetButtonDown("Fire1"))
          {
-             if (!@object){
+             if (!dragged){
                RaycastHit hit;
                if (Physics.Raycast(ray, out hit, Mathf.Infinity))
                {
-                   @object = hit.transform;
-                   offSet = @object.position - ray.origin;
+                   dragged = hit.transform;
+                   offSet = dragged.position - ray.origin;
                }
              }
          }
          else if (Input.GetButtonUp("Fire1"))
-             @object = null; // Let go
-         if (@object)
+             dragged = null; // Let go
+         if (dragged)
          {
-             @object.position = new Vector3(ray.origin.x + offSet.x, @object.position.y, ray.origin.z + offSet.z);
+             dragged.position = new Vector3(ray.origin.x + offSet.x, dragged.position.y, ray.origin.z + offSet.z);
      } }
 }

@@ -9,9 +9,9 @@ public class main_camera : MonoBehaviour
     {
         transform.LookAt(target.transform.position);
 
-        float zpos = -2;
+        float xpos = -2;
         var localpos = transform.localPosition;
-        localpos.x = zpos;
+        localpos.x = xpos;
         transform.localPosition = localpos;
 
         //fix camera postions so that rotation of hero doesn't effect postion of camera

@@ -276,13 +276,13 @@ public class player_cont : MonoBehaviour {
 		
 	}
 	
-	public virtual Rect rect_adapt(int a, int b,int c,int d) {
+	public virtual Rect rect_adapt(int x, int y,int width,int height) {
 	
-		float w = a*Screen.width/1024;
-		float x = b*Screen.height/768;
-		float y = c*Screen.width/1024;
-		float z = d*Screen.height/768;
+		float screen_x = x*Screen.width/1024;
+		float screen_y = y*Screen.height/768;
+		float screen_width = width*Screen.width/1024;
+		float screen_height = height*Screen.height/768;
 
-			return new Rect(w, x, y, z);
+			return new Rect(screen_x, screen_y, screen_width, screen_height);
 	}
 }
