@@ -9,17 +9,12 @@ using System.Collections;
 [System.Serializable]
 public class cat : MonoBehaviour
 {
-    public cat()
-    {
-	alive = true;
-    }
-
     public GameObject border;
     public bool activated;
     public bool cat_fed;
     public AudioClip pickup_sound;
     public text_object text;
-    public bool alive;
+    public bool alive = true;
     public GameObject dead_cat;
     public Vector3 initial_position;
     private bool cat_set;

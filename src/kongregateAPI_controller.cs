@@ -9,11 +9,7 @@ using System.Collections;
 public class kongregateAPI_controller : MonoBehaviour
 {
 
-    static kongregateAPI_controller(){
-	api_active = false;
-    }
-
-    public static bool api_active;
+    public static bool api_active = false;
     public GameObject api_object;
 
     public void Update()
